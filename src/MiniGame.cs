@@ -66,8 +66,9 @@ public class MiniGame : MonoBehaviour {
 				if(success)
 					action.text = string.Empty;
 
-				// Names the player whose score has fallen to 1 or below.
+				// Names the player whose score has fallen to 1 or below, and ends the duel.
 				if(p1score <= 1 || p2score <= 1){
+					end = true;
 					if(p1score <= 1){
 						text1.text = "P1";
 						text2.SetBool("fine",true);

@@ -23,8 +23,8 @@ public class PlayerMovement : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Remembers the last Item touched. OnTriggerExit clears only the caption, so Action still
-	/// targets this item after walking away.
+	/// Remembers the Item touched. OnTriggerExit clears it with the caption, so Action acts only
+	/// on an item the player is at.
 	/// </summary>
 	void OnTriggerStay(Collider other){
 		if(other != null && other.gameObject != null){
@@ -38,6 +38,7 @@ public class PlayerMovement : MonoBehaviour {
 	}
 
 	void OnTriggerExit(Collider other){
+		lastItem = null;
 		info.text = string.Empty;
 	}
 
