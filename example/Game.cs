@@ -138,7 +138,7 @@ public class Game {
 		// The scene's links: the item's own object, extra objects for the vase and the WC,
 		// placeholder sprites and the shelf's Sonnifero and Nastro.
 		foreach(Item item in items)
-			foreach(FieldInfo f in item.GetType().GetFields()){
+			foreach(FieldInfo f in item.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly)){
 				if(f.FieldType == typeof(GameObject))
 					f.SetValue(item, f.Name is "cocci" or "restauro" or "wormholeObj" ? Renderer(label + f.Name, f.Name == "cocci") : item.gameObject);
 				else if(f.FieldType == typeof(Sprite) && f.GetValue(item) == null)
