@@ -15,9 +15,6 @@ public class MiniGame : MonoBehaviour {
 	private float waiting = 0;
 	public TextMesh p1text;
 	public TextMesh p2text;
-	static MiniGame(){
-
-	}
 
 	/// <summary>
 	/// Stores score + 1, and the duel ends at 1 or below. A score of 3 is stored as 4, so three
