@@ -18,7 +18,7 @@ public class Timer : MonoBehaviour {
 	void Update () {
 		if(elapsed < gameTime){
 			elapsed += Time.deltaTime;
-			redBar.localScale = new Vector3((float)(gameTime - elapsed) / gameTime, 1,1);
+			redBar.localScale = new Vector3((gameTime - elapsed) / gameTime, 1,1);
 		}
 		else {
 			// Passes both scores to MiniGame before loading scene 1.
